@@ -1,0 +1,11 @@
+/*
+ * Declares an empty DalsaRel class with only a public parameterless constructor.
+ */
+namespace DalsaRel {
+using System.Runtime.CompilerServices;
+
+public class DalsaRel {
+  public DalsaRel() {
+  }}
+
+}
