@@ -2,8 +2,6 @@ using System;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 
-using ZentaTo.Image;
-
 namespace ZentaTo.Media
 {
     /// <summary>

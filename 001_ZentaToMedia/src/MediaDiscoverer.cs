@@ -130,7 +130,7 @@ namespace ZentaTo.Media
 			{
 				return null;
 			}
-			return new NESServiceItem(item.getServiceType(), url, item.getServiceName());
+			return new NESServiceItem((ServiceType)item.getServiceType(), url, item.getServiceName());
 		}
 
 		internal NESFileItem CreateFileItem(DalsaRel.FileItem item)
@@ -148,7 +148,7 @@ namespace ZentaTo.Media
 				Uri.TryCreate(item.getParentUrl(), UriKind.Absolute, out parentUrl);
 			}
 
-			return new NESFileItem(item.getName(),fileUrl, parentUrl, item.getFileType());
+			return new NESFileItem(item.getName(),fileUrl, parentUrl, (FileType)item.getFileType());
 		}
 
 		/// <summary>

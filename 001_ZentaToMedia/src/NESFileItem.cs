@@ -13,7 +13,7 @@ namespace ZentaTo.Media
 		{
 			// The native side stores strings, and "no parent" is kept as an empty string, which
 			// ParentUrl maps back to null.
-			mImpl = new DalsaRel.FileItem(name, uri.ToString(), parentUrl != null ? parentUrl.AbsoluteUri : "", fileType);
+			mImpl = new DalsaRel.FileItem(name, uri.ToString(), parentUrl != null ? parentUrl.AbsoluteUri : "", (DalsaRel.FileType)fileType);
 		}
 
 		/**
@@ -64,7 +64,7 @@ namespace ZentaTo.Media
 		 */
 		public FileType FileType
 		{
-			get => mImpl.getFileType();
+			get => (FileType)mImpl.getFileType();
 			// Converted by numeric value, so both enums must keep the same underlying numbers.
 			set => mImpl.setFileType((DalsaRel.FileType)Enum.ToObject(typeof(DalsaRel.FileType), value));
 		}

@@ -8,8 +8,4 @@ namespace ZentaTo.Media
 		FILETYPE_FILE = 1,
 		FILETYPE_DIRECTORY = 2
 	};
-    /// <summary>
-    /// Raised once for each service the discoverer finds.
-    /// </summary>
-    public delegate void AddServiceDelegate(NESMediaDiscoverer sender, NESServiceItem serviceItem);
 }

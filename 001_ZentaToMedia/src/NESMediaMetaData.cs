@@ -191,7 +191,7 @@ namespace ZentaTo.Media
 		public MetaDataOrientation VideoOrientation
 		{
 			// Returned as the enum, with no mapping done by this wrapper.
-			get { return mImpl.getVideoOrientation(); }
+			get { return (MetaDataOrientation)mImpl.getVideoOrientation(); }
 		}
 
 		/// <summary>

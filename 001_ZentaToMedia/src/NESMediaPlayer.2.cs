@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using ZentaTo.Image;
-
 namespace ZentaTo.Media
 {
     public enum ServiceType
@@ -57,13 +55,4 @@ namespace ZentaTo.Media
         STATE_END,
         STATE_ERROR
     };
-
-    /// <summary>
-    /// サーバーから見つかったコンテンツ一覧をファイルリストとして通知するデリゲート
-    /// </summary>
-    public delegate void UpdateFileListDelegate(NESMediaDiscoverer sender, IList<NESFileItem> fileList, Uri url);
-    /// <summary>
-    /// サーバーから見つかったコンテンツ一覧が消失したことを直接通知するデリゲート
-    /// </summary>
-    public delegate void RemoveServiceDelegate(NESMediaDiscoverer sender, Uri url);
 }

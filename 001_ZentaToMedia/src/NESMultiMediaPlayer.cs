@@ -235,12 +235,12 @@ namespace ZentaTo.Media
             if (subtitleUri != null)
             {
                 // 만약 자막 파일이 있다면
-                mImpl.setVideoSubtitleLoadMethod(MediaPlayerSubtitleLoadMethod.MEDIA_PLAYER_SUBTITLE_LOAD_METHOD_MANUALLY, subtitleUri.AbsoluteUri);
+                mImpl.setVideoSubtitleLoadMethod(MediaPlayerSubtitleLoadMethod.FileLoad, subtitleUri.AbsoluteUri);
             }
             else
             {
                 //자막 파일이 없다면
-                mImpl.setVideoSubtitleLoadMethod(MediaPlayerSubtitleLoadMethod.MEDIA_PLAYER_SUBTITLE_LOAD_METHOD_AUTO, "");
+                mImpl.setVideoSubtitleLoadMethod(MediaPlayerSubtitleLoadMethod.None, "");
             }
         }
 
@@ -332,7 +332,7 @@ namespace ZentaTo.Media
                 return await Task.FromResult(AsyncCompletionResult.CreateBusy());
             }
 
-            mImpl.play(positionMs);
+            play(positionMs);
             return await task.Task;
         }
 
@@ -753,7 +753,7 @@ namespace ZentaTo.Media
                 {
                     int type = (int)segmentType;
                     IList<NESSegment> segments = null;
-                    if (segmentType == SegmentInfoSegmentType.SEGMENT_TYPE_VIDEO)
+                    if (segmentType == SegmentInfoSegmentType.SegmentTypeVideo)
                     {
                         segments = player.SeekableVideoSegmentList;
                     }

@@ -14,8 +14,8 @@ namespace ZentaTo.Media
         public bool AddTask(TaskCompletionSource<AsyncCompletionResult> source, string name)
         {
             TaskCompletionSource<AsyncCompletionResult> busyTask;
-            // A finished entry that is still in the map is not treated as busy, but Add below
-            // would then throw on the duplicate key; entries are removed only by Execute.
+            // A finished entry is not treated as busy; Execute removes an entry before it completes
+            // it, so a caller continuing from that completion can add the same name again.
             if (mTaskMap.TryGetValue(name, out busyTask) && busyTask.Task.IsCompleted == false)
             {
                 source.SetResult(new AsyncCompletionResult(false, NESErrorCode.BUSY));
@@ -51,9 +51,9 @@ namespace ZentaTo.Media
                 return;
             }
 
-            task.SetResult(new AsyncCompletionResult((errorCode == NESErrorCode.SUCCESS), errorCode));
-
             mTaskMap.Remove(name);
+
+            task.SetResult(new AsyncCompletionResult((errorCode == NESErrorCode.SUCCESS), errorCode));
         }
     }
 }

@@ -1,0 +1,73 @@
+/*
+ * Read-only native list of discovered services, handed out by MediaDiscoverer. Only the size and
+ * a borrowing indexer are exposed; Dispose deletes the native list only when this wrapper owns it.
+ */
+namespace DalsaRel {
+
+using System;
+using System.Runtime.InteropServices;
+
+public class ServiceList : IDisposable {
+  private HandleRef swigCPtr;
+  protected bool swigCMemOwn;
+
+  internal ServiceList(IntPtr cPtr, bool cMemoryOwn) {
+    swigCMemOwn = cMemoryOwn;
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef getCPtr(ServiceList obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  ~ServiceList() {
+    Dispose();
+  }
+
+  public virtual void Dispose() {
+    lock(this) {
+      if(swigCPtr.Handle != IntPtr.Zero) {
+        if(swigCMemOwn) {
+          swigCMemOwn = false;
+          NeVLCPINVOKE.delete_ServiceList(swigCPtr);
+        }
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
+      }
+      GC.SuppressFinalize(this);
+    }
+  }
+
+    /// <summary>
+    /// The element is wrapped with ownership false, so disposing the returned ServiceItem never deletes
+    /// it; it stays valid only as long as this list does.
+    /// </summary>
+    public ServiceItem this[int index]  {
+      get {
+        return getitem(index);
+      }
+    }
+
+    /// <summary>
+    /// The native size is uint and is cast to int here.
+    /// </summary>
+    public int Count {
+      get {
+        return (int)size();
+      } 
+    }
+
+    private uint size() {
+      uint ret = NeVLCPINVOKE.ServiceList_size(swigCPtr);
+      if (NeVLCPINVOKE.SWIGPendingException.Pending) throw NeVLCPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+
+    private ServiceItem getitem(int index) {
+      ServiceItem ret = new ServiceItem(NeVLCPINVOKE.ServiceList_getitem(swigCPtr, index), false);
+      if (NeVLCPINVOKE.SWIGPendingException.Pending) throw NeVLCPINVOKE.SWIGPendingException.Retrieve();
+      return ret;
+    }
+
+}
+
+}
