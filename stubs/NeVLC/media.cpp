@@ -7,6 +7,7 @@
 #include <cctype>
 #include <fstream>
 #include <sstream>
+#include <strings.h>
 
 namespace nevlc {
 
@@ -171,7 +172,7 @@ bool openMedia(const std::string& source, Media& media, bool withSamples, std::s
   size_t colon = source.find(':');
   bool scheme = colon != std::string::npos && colon > 1 && isalpha((unsigned char)source[0]) &&
                 source.find_first_of("/\\") > colon;
-  if (source.compare(0, 5, "file:") == 0) {
+  if (strncasecmp(source.c_str(), "file:", 5) == 0) {
     if (!fileUrlToPath(source, path)) return media = Media(), error = "bad file URL " + source, false;
   } else if (scheme) {
     return media = Media(), error = "unsupported URL " + source, false;

@@ -152,8 +152,8 @@ void buildSegments(Shared& s, int type, SegmentInfoList& list) {
 }
 
 // Opening takes a moment, as with a real engine: the outcome comes no sooner than PREPARE_MS after
-// prepare(), so a caller can't see Prepared before prepare() has even returned to it.
-const auto PREPARE_MS = std::chrono::milliseconds(50);
+// prepare(), so a caller that goes on right after prepare() still finds the player Preparing.
+const auto PREPARE_MS = std::chrono::milliseconds(20);
 
 Task prepareTask(int generation, const std::string& url) {
   Clock::time_point readyAt = Clock::now() + PREPARE_MS;

@@ -34,7 +34,7 @@ namespace ZentaTo.Media.Tests
 		public async Task FindsServersAndSeesThemGo()
 		{
 			string root = Network("Kitchen", "Study");
-			NESMediaDiscoverer discoverer = new NESMediaDiscoverer();
+			NESMediaDiscoverer discoverer = MediaFiles.Keep(new NESMediaDiscoverer());
 			List<NESServiceItem> added = new List<NESServiceItem>();
 			TaskCompletionSource<bool> bothAdded = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
 			TaskCompletionSource<Uri> removed = new TaskCompletionSource<Uri>(TaskCreationOptions.RunContinuationsAsynchronously);
@@ -66,7 +66,7 @@ namespace ZentaTo.Media.Tests
 			File.WriteAllText(Path.Combine(server, "a.wav"), "");
 			Directory.CreateDirectory(Path.Combine(server, "c"));
 			Uri serverUrl = FolderUri(server);
-			NESMediaDiscoverer discoverer = new NESMediaDiscoverer();
+			NESMediaDiscoverer discoverer = MediaFiles.Keep(new NESMediaDiscoverer());
 			TaskCompletionSource<(List<NESFileItem>, Uri)> listed = new TaskCompletionSource<(List<NESFileItem>, Uri)>(TaskCreationOptions.RunContinuationsAsynchronously);
 			discoverer.UpdateFileListEvent += (sender, items, url) => listed.TrySetResult((items, url));
 

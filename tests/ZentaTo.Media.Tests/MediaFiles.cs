@@ -112,6 +112,22 @@ namespace ZentaTo.Media.Tests
 			return bytes;
 		}
 
+		static readonly List<object> kept = new List<object>();
+
+		/// <summary>
+		/// The engine calls back through function pointers, which keep nothing alive, and a test
+		/// waiting on an event is not itself rooted: the tests keep their players and discoverers
+		/// here, as a program keeps them in its fields.
+		/// </summary>
+		public static T Keep<T>(T target)
+		{
+			lock (kept)
+			{
+				kept.Add(target);
+			}
+			return target;
+		}
+
 		/// <summary>
 		/// Waits for a task that an event completes, failing the test after a few seconds.
 		/// </summary>

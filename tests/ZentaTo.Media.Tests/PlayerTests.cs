@@ -19,7 +19,7 @@ namespace ZentaTo.Media.Tests
 		[Fact]
 		public async Task PreparePlayPausePlayStop()
 		{
-			using INESMediaPlayer player = NESMediaPlayerFactory.Create(Wav(3000));
+			using INESMediaPlayer player = MediaFiles.Keep(NESMediaPlayerFactory.Create(Wav(3000)));
 			List<NESMediaPlayerState> states = new List<NESMediaPlayerState>();
 			player.ChangeStateEvent += (sender, state) => { lock (states) states.Add(state); };
 
@@ -51,7 +51,7 @@ namespace ZentaTo.Media.Tests
 		[Fact]
 		public async Task AnswersInvalidStateAndBusy()
 		{
-			using INESMediaPlayer player = NESMediaPlayerFactory.Create(new Uri(Wav(3000)));
+			using INESMediaPlayer player = MediaFiles.Keep(NESMediaPlayerFactory.Create(new Uri(Wav(3000))));
 			Assert.Equal(NESErrorCode.INVALID_STATE, (await player.StopAsync()).errorCode);
 			Assert.Equal(NESErrorCode.INVALID_STATE, (await player.PauseAsync()).errorCode);
 
@@ -72,7 +72,7 @@ namespace ZentaTo.Media.Tests
 		{
 			short[] samples = MediaFiles.Pattern(2 * 8000 * 4 / 10);
 			string path = MediaFiles.Wav(8000, 2, 16, MediaFiles.Bytes(samples));
-			using INESMediaPlayer player = NESMediaPlayerFactory.Create(path);
+			using INESMediaPlayer player = MediaFiles.Keep(NESMediaPlayerFactory.Create(path));
 			List<float> played = new List<float>();
 			List<long> positions = new List<long>();
 			(int rate, int channels) format = (0, 0);
@@ -101,7 +101,7 @@ namespace ZentaTo.Media.Tests
 		[Fact]
 		public async Task SeeksAndSteps()
 		{
-			using INESMediaPlayer player = NESMediaPlayerFactory.Create(Wav(3000));
+			using INESMediaPlayer player = MediaFiles.Keep(NESMediaPlayerFactory.Create(Wav(3000)));
 			await player.PrepareAsync();
 			Assert.True(player.IsSeekable);
 
@@ -126,7 +126,7 @@ namespace ZentaTo.Media.Tests
 		{
 			// 250 s of 8-bit mono sound at 1000 Hz: three 2-minute segments.
 			string path = MediaFiles.Wav(1000, 1, 8, new byte[250 * 1000]);
-			using INESMediaPlayer player = NESMediaPlayerFactory.Create(path);
+			using INESMediaPlayer player = MediaFiles.Keep(NESMediaPlayerFactory.Create(path));
 			TaskCompletionSource<(int, int)> updated = new TaskCompletionSource<(int, int)>(TaskCreationOptions.RunContinuationsAsynchronously);
 			player.UpdateSegmentListEvent += (sender, list, type) => updated.TrySetResult((list.Count, type));
 
@@ -153,7 +153,7 @@ namespace ZentaTo.Media.Tests
 			NESOptions options = new NESOptions();
 			options.SetCustomOption("no-video-title-show", null);
 			options.SetSubtitleRelativeTextSize(NESOptions.RELATIVE_TEXT_SIZE_LARGE);
-			NESMultiMediaPlayer player = (NESMultiMediaPlayer)NESMediaPlayerFactory.Create(new Uri(wav), new Uri("file:///srv/subs/first%20one.srt"), options);
+			NESMultiMediaPlayer player = MediaFiles.Keep((NESMultiMediaPlayer)NESMediaPlayerFactory.Create(new Uri(wav), new Uri("file:///srv/subs/first%20one.srt"), options));
 
 			IList<NESSubtitle> subtitles = player.GetVideoSubtitles();
 			Assert.Equal("first one.srt", Assert.Single(subtitles).Name);
@@ -179,7 +179,7 @@ namespace ZentaTo.Media.Tests
 		[Fact]
 		public async Task ReportsTheMetaDataOfAWavWithTags()
 		{
-			using INESMediaPlayer player = NESMediaPlayerFactory.Create(Wav(1000, ("INAM", "Song"), ("IART", "Singer"), ("IPRD", "Record"), ("IGNR", "Folk"), ("ICRD", "1999"), ("ITRK", "7")));
+			using INESMediaPlayer player = MediaFiles.Keep(NESMediaPlayerFactory.Create(Wav(1000, ("INAM", "Song"), ("IART", "Singer"), ("IPRD", "Record"), ("IGNR", "Folk"), ("ICRD", "1999"), ("ITRK", "7"))));
 			TaskCompletionSource<string> updated = new TaskCompletionSource<string>(TaskCreationOptions.RunContinuationsAsynchronously);
 			player.UpdateMetaDataEvent += (sender, meta) => updated.TrySetResult(meta.Title + "/" + meta.Artist);
 
@@ -195,7 +195,7 @@ namespace ZentaTo.Media.Tests
 		[Fact]
 		public async Task DisposesFromAnEventHandler()
 		{
-			INESMediaPlayer player = NESMediaPlayerFactory.Create(Wav(3000));
+			INESMediaPlayer player = MediaFiles.Keep(NESMediaPlayerFactory.Create(Wav(3000)));
 			int eventsAfterDispose = 0;
 			bool disposed = false;
 			TaskCompletionSource<bool> done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
