@@ -147,7 +147,7 @@ size_t Media::frameSize() const {
   return mono ? luma : luma + 2 * (size_t)((width + 1) / 2) * ((height + 1) / 2);
 }
 
-bool openMediaFile(const std::string& path, Media& media, bool withSamples, std::string& error) {
+static bool openMediaFile(const std::string& path, Media& media, bool withSamples, std::string& error) {
   media = Media();
   media.path = path;
   std::ifstream in(path, std::ios::binary);

@@ -28,7 +28,6 @@ struct Media {
 
 // Opens a path, or a "file:" URL; anything else, or a file it can't read, fails with a message.
 bool openMedia(const std::string& source, Media& media, bool withSamples, std::string& error);
-bool openMediaFile(const std::string& path, Media& media, bool withSamples, std::string& error);
 
 // Appends the interleaved samples of audio frames [from, to) as floats in -1..1.
 void appendSamples(const Media& media, int64_t from, int64_t to, std::vector<float>& out);

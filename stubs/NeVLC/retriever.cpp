@@ -13,8 +13,7 @@ namespace {
 
 struct Retriever {
   std::mutex m;
-  std::string source;
-  bool isPath = false;
+  std::string source;  // a URL; a path is kept as its file URL, as the player does
   Media media;  // empty until parsed
   std::vector<std::unique_ptr<ThumbnailData>> thumbnails;  // kept until the retriever is deleted
 };
@@ -82,15 +81,13 @@ NEVLC_EXPORT void delete_MediaRetriever(Retriever* r) { delete r; }
 NEVLC_EXPORT void MediaRetriever_setDataSourceFormUrl(Retriever* r, const char* url) {
   locked<void>(r, [&](Retriever& r) {
     r.source = str(url);
-    r.isPath = false;
     r.media = Media();
   });
 }
 
 NEVLC_EXPORT void MediaRetriever_setDataSourceFormPath(Retriever* r, const char* path) {
   locked<void>(r, [&](Retriever& r) {
-    r.source = str(path);
-    r.isPath = true;
+    r.source = path && *path ? pathToFileUrl(path) : std::string();
     r.media = Media();
   });
 }
@@ -98,8 +95,7 @@ NEVLC_EXPORT void MediaRetriever_setDataSourceFormPath(Retriever* r, const char*
 NEVLC_EXPORT void MediaRetriever_parse(Retriever* r) {
   locked<void>(r, [](Retriever& r) {
     std::string error;  // a failed parse leaves duration 0 and empty metadata, without an error
-    if (r.isPath) openMediaFile(r.source, r.media, false, error);
-    else openMedia(r.source, r.media, false, error);
+    openMedia(r.source, r.media, false, error);
   });
 }
 
