@@ -289,6 +289,11 @@ namespace ZentaTo.Media
             clearCallbacks();
             mImpl.Dispose();
             mImpl = null;
+            if (mLib != null)
+            {
+                mLib.Dispose();
+                mLib = null;
+            }
         }
 
         #region async version methods
@@ -535,7 +540,7 @@ namespace ZentaTo.Media
 
         /// <summary>
         /// Maps native state changes onto pending tasks. STOPPED while a play is pending fails that
-        /// play, so PlayAsync does not wait forever.
+        /// play, and ERROR fails a pending prepare, so neither waits forever.
         /// </summary>
         private void ChangeState(NESMediaPlayerState state)
         {
@@ -556,6 +561,10 @@ namespace ZentaTo.Media
                     mTaskManager.Execute(TASK_PLAY, NESErrorCode.UNKNOWN_ERROR);
                 }
                 mTaskManager.Execute(TASK_STOP, NESErrorCode.SUCCESS);
+            }
+            else if (state == NESMediaPlayerState.STATE_ERROR)
+            {
+                mTaskManager.Execute(TASK_PREPARE, NESErrorCode.UNKNOWN_ERROR);
             }
             this.ChangeStateEvent?.Invoke(this, state);
         }

@@ -4,8 +4,8 @@ using System.Threading.Tasks;
 namespace ZentaTo.Media
 {
     /// <summary>
-    /// Keeps at most one pending completion source per operation name. The dictionary has no lock,
-    /// and callbacks may complete tasks on other threads.
+    /// Keeps at most one pending completion source per operation name. Callbacks may complete tasks
+    /// on other threads, so the dictionary is used only under its lock.
     /// </summary>
     internal class NESTaskManager
     {
@@ -13,45 +13,53 @@ namespace ZentaTo.Media
 
         public bool AddTask(TaskCompletionSource<AsyncCompletionResult> source, string name)
         {
-            TaskCompletionSource<AsyncCompletionResult> busyTask;
-            // A finished entry is not treated as busy; Execute removes an entry before it completes
-            // it, so a caller continuing from that completion can add the same name again.
-            if (mTaskMap.TryGetValue(name, out busyTask) && busyTask.Task.IsCompleted == false)
+            lock (mTaskMap)
             {
-                source.SetResult(new AsyncCompletionResult(false, NESErrorCode.BUSY));
-                return false;
-            }
+                TaskCompletionSource<AsyncCompletionResult> busyTask;
+                // A finished entry is not treated as busy; it is replaced by the new source.
+                if (mTaskMap.TryGetValue(name, out busyTask) && busyTask.Task.IsCompleted == false)
+                {
+                    source.SetResult(new AsyncCompletionResult(false, NESErrorCode.BUSY));
+                    return false;
+                }
 
-            mTaskMap.Add(name, source);
-            return true;
+                mTaskMap[name] = source;
+                return true;
+            }
         }
 
         public bool HasTaskName(string name)
         {
-            TaskCompletionSource<AsyncCompletionResult> task;
-            if (mTaskMap.TryGetValue(name, out task))
+            lock (mTaskMap)
             {
-                if (!task.Task.IsCompleted)
+                TaskCompletionSource<AsyncCompletionResult> task;
+                if (mTaskMap.TryGetValue(name, out task))
                 {
-                    return true;
+                    if (!task.Task.IsCompleted)
+                    {
+                        return true;
+                    }
                 }
+                return false;
             }
-            return false;
         }
 
         /// <summary>
-        /// Does nothing when no task is registered under the name. SetResult throws if the task
-        /// already has a result.
+        /// Does nothing when no task is registered under the name. The entry is removed before the
+        /// task completes, outside the lock. SetResult throws if the task already has a result.
         /// </summary>
         public void Execute(string name, NESErrorCode errorCode)
         {
             TaskCompletionSource<AsyncCompletionResult> task;
-            if (!mTaskMap.TryGetValue(name, out task))
+            lock (mTaskMap)
             {
-                return;
-            }
+                if (!mTaskMap.TryGetValue(name, out task))
+                {
+                    return;
+                }
 
-            mTaskMap.Remove(name);
+                mTaskMap.Remove(name);
+            }
 
             task.SetResult(new AsyncCompletionResult((errorCode == NESErrorCode.SUCCESS), errorCode));
         }

@@ -65,6 +65,14 @@ namespace ZentaTo.Media.Tests
 			AsyncCompletionResult again = await player.PlayAsync();
 			Assert.False(again.result);
 			Assert.Equal(NESErrorCode.INVALID_STATE, again.errorCode);
+
+			// A file that is not media fails its prepare.
+			string text = System.IO.Path.Combine(MediaFiles.NewFolder(), "notes.txt");
+			System.IO.File.WriteAllText(text, "not media");
+			using INESMediaPlayer broken = MediaFiles.Keep(NESMediaPlayerFactory.Create(text));
+			AsyncCompletionResult failed = await MediaFiles.Within(broken.PrepareAsync());
+			Assert.False(failed.result);
+			Assert.Equal(NESErrorCode.UNKNOWN_ERROR, failed.errorCode);
 		}
 
 		[Fact]
@@ -119,6 +127,29 @@ namespace ZentaTo.Media.Tests
 			Assert.Equal(NESMediaPlayerState.STATE_PAUSED, player.State);
 			Assert.Equal(1500, player.PositionMs);
 			Assert.False(player.IsSeeking);
+
+			// Seeks from one thread while another pauses and plays, as the engine completes each
+			// on its own thread.
+			await player.PlayAsync();
+			await Task.WhenAll(
+				Task.Run(async () =>
+				{
+					for (int i = 0; i < 5000; i++)
+					{
+						Assert.True((await MediaFiles.Within(player.SeekToAsync(i % 1000))).result);
+						await Task.Yield();
+					}
+				}),
+				Task.Run(async () =>
+				{
+					for (int i = 0; i < 2500; i++)
+					{
+						Assert.True((await MediaFiles.Within(player.PauseAsync())).result);
+						await Task.Yield();
+						Assert.True((await MediaFiles.Within(player.PlayAsync())).result);
+						await Task.Yield();
+					}
+				}));
 		}
 
 		[Fact]
