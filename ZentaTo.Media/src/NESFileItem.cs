@@ -66,7 +66,7 @@ namespace ZentaTo.Media
 		{
 			get => (FileType)mImpl.getFileType();
 			// Converted by numeric value, so both enums must keep the same underlying numbers.
-			set => mImpl.setFileType((DalsaRel.FileType)Enum.ToObject(typeof(DalsaRel.FileType), value));
+			set => mImpl.setFileType((DalsaRel.FileType)value);
 		}
 	}
 }

@@ -225,10 +225,7 @@ namespace ZentaTo.Media
             }
         }
 
-        /// <summary>
-        /// Despite the name, this returns the native Spatializer, and SetSpatializer relies on it.
-        /// </summary>
-        internal Spatializer GetNativeEqualizer()
+        internal Spatializer GetNativeSpatializer()
         {
             return mImpl;
         }
@@ -356,7 +353,7 @@ namespace ZentaTo.Media
         /// </summary>
         internal NESServiceItem(ServiceType serviceType, Uri url, string serviceName)
         {
-            mImpl = new ServiceItem((DalsaRel.ServiceType)Enum.ToObject(typeof(DalsaRel.ServiceType), serviceType), url.AbsoluteUri, serviceName);
+            mImpl = new ServiceItem((DalsaRel.ServiceType)serviceType, url.AbsoluteUri, serviceName);
         }
 
         public ServiceType ServiceType {
@@ -364,7 +361,7 @@ namespace ZentaTo.Media
                 return (ServiceType)mImpl.getServiceType();
             }
             private set {
-                mImpl.setServiceType((DalsaRel.ServiceType)Enum.ToObject(typeof(DalsaRel.ServiceType), value));
+                mImpl.setServiceType((DalsaRel.ServiceType)value);
             }
         }
 

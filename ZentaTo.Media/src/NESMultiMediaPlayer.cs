@@ -11,8 +11,6 @@ namespace ZentaTo.Media
     /// </summary>
     public class NESMultiMediaPlayer : INESMediaPlayer, IDisposable
     {
-        static bool DLOG = true;
-
         Library mLib;
         MediaPlayer mImpl;
         System.Timers.Timer mLiveTimer;
@@ -305,7 +303,7 @@ namespace ZentaTo.Media
             {
                 // The busy result is already set on the new source by AddTask; here a separate
                 // busy result is returned and the call does not reach the native player.
-                return await Task.FromResult(AsyncCompletionResult.CreateBusy());
+                return AsyncCompletionResult.CreateBusy();
             }
 
             mImpl.prepare();
@@ -328,13 +326,13 @@ namespace ZentaTo.Media
         {
             if (IsPlaying)
             {
-               return await Task.FromResult(new AsyncCompletionResult(false, NESErrorCode.INVALID_STATE));
+                return new AsyncCompletionResult(false, NESErrorCode.INVALID_STATE);
             }
 
             TaskCompletionSource<AsyncCompletionResult> task = new TaskCompletionSource<AsyncCompletionResult>();
             if (!mTaskManager.AddTask(task, TASK_PLAY))
             {
-                return await Task.FromResult(AsyncCompletionResult.CreateBusy());
+                return AsyncCompletionResult.CreateBusy();
             }
 
             play(positionMs);
@@ -373,7 +371,7 @@ namespace ZentaTo.Media
 
                 // No Interval is set, so the timer uses its default of 100 ms.
                 mLiveTimer = new System.Timers.Timer();
-                mLiveTimer .Elapsed += new System.Timers.ElapsedEventHandler(LiveTimer_Elapsed);
+                mLiveTimer.Elapsed += new System.Timers.ElapsedEventHandler(LiveTimer_Elapsed);
                 mLiveTimer.Start();
             }
 
@@ -400,13 +398,13 @@ namespace ZentaTo.Media
         {
             if (this.mImpl.isPlaying() == false)
             {
-                return await Task.FromResult(AsyncCompletionResult.CreateInvalidState());
+                return AsyncCompletionResult.CreateInvalidState();
             }
 
             TaskCompletionSource<AsyncCompletionResult> task = new TaskCompletionSource<AsyncCompletionResult>();
             if (!mTaskManager.AddTask(task, TASK_STOP))
             {
-                return await Task.FromResult(AsyncCompletionResult.CreateBusy());
+                return AsyncCompletionResult.CreateBusy();
             }
 
             lock (mLockPlaying)
@@ -433,13 +431,13 @@ namespace ZentaTo.Media
         {
             if (IsPlaying == false)
             {
-                return await Task.FromResult(AsyncCompletionResult.CreateInvalidState());
+                return AsyncCompletionResult.CreateInvalidState();
             }
 
             TaskCompletionSource<AsyncCompletionResult> task = new TaskCompletionSource<AsyncCompletionResult>();
             if (!mTaskManager.AddTask(task, TASK_PAUSE))
             {
-                return await Task.FromResult(AsyncCompletionResult.CreateBusy());
+                return AsyncCompletionResult.CreateBusy();
             }
 
             // The live timer is stopped so no position updates are sent while paused.
@@ -458,7 +456,7 @@ namespace ZentaTo.Media
             TaskCompletionSource<AsyncCompletionResult> task = new TaskCompletionSource<AsyncCompletionResult>();
             if (!mTaskManager.AddTask(task, TASK_SEEK))
             {
-                return await Task.FromResult(AsyncCompletionResult.CreateBusy());
+                return AsyncCompletionResult.CreateBusy();
             }
 
             mImpl.seekTo(positionMs);
@@ -474,7 +472,7 @@ namespace ZentaTo.Media
             TaskCompletionSource<AsyncCompletionResult> task = new TaskCompletionSource<AsyncCompletionResult>();
             if (!mTaskManager.AddTask(task, TASK_SEEK))
             {
-                return await Task.FromResult(AsyncCompletionResult.CreateBusy());
+                return AsyncCompletionResult.CreateBusy();
             }
             mImpl.seekSegment(segment.GetNativeSegment());
             return await task.Task;
@@ -485,7 +483,7 @@ namespace ZentaTo.Media
             TaskCompletionSource<AsyncCompletionResult> task = new TaskCompletionSource<AsyncCompletionResult>();
             if (!mTaskManager.AddTask(task, TASK_SEEK))
             {
-                return await Task.FromResult(AsyncCompletionResult.CreateBusy());
+                return AsyncCompletionResult.CreateBusy();
             }
             mImpl.step(positionMs);
             return await task.Task;
@@ -504,7 +502,7 @@ namespace ZentaTo.Media
 
         public void SetSpatializer(NESSpatializer spatializer)
         {
-            mImpl.setSpatializer(spatializer.GetNativeEqualizer());
+            mImpl.setSpatializer(spatializer.GetNativeSpatializer());
         }
 
         public void SetVideoAdjust(NESVideoAdjust videoAdjust)
@@ -544,8 +542,6 @@ namespace ZentaTo.Media
         /// </summary>
         private void ChangeState(NESMediaPlayerState state)
         {
-            if (DLOG)
-            { };
             if (state == NESMediaPlayerState.STATE_STARTED)
             {
                 mTaskManager.Execute(TASK_PLAY, NESErrorCode.SUCCESS);
@@ -583,21 +579,10 @@ namespace ZentaTo.Media
             }
             try
             {
-                if (enabled)
-                {
-                    mImpl.setVideoTrackEnabled(true);
-                }
-                else
-                {
-                    mImpl.setVideoTrackEnabled(false);
-                }
+                mImpl.setVideoTrackEnabled(enabled);
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                if (DLOG)
-                {
-
-                };
             }
         }
         /// <summary>
@@ -712,7 +697,6 @@ namespace ZentaTo.Media
                         "MediaPlayerEndReached".Equals(eventName) ||
                         "MediaPlayerEncounteredError".Equals(eventName))
                     {
-                        "MediaPlayerEncounteredError".Equals(eventName);
                         // Any media change, stop, end or error resets the video output count.
                         player.mVoutCount = 0;
                     }
