@@ -12,7 +12,7 @@ namespace ZentaTo.Media
 	{
 		///----------------------
 		/// <summary>
-		/// Create a NESMeidaPlayer from uri which used for playback the media.
+		/// Create a NESMediaPlayer from uri which used for playback the media.
 		/// </summary>
 		/// <returns>A new NESMediaPlayer object</returns>
 		/// <param name="file">Uri from which to play the media, cannot be null</param>
@@ -26,7 +26,7 @@ namespace ZentaTo.Media
 
 		///----------------------
 		/// <summary>
-		/// Create a NESMeidaPlayer from uri which used for playback the media.
+		/// Create a NESMediaPlayer from uri which used for playback the media.
 		/// </summary>
 		/// <returns>A new NESMediaPlayer object</returns>
 		/// <param name="uri">Uri from which to play the media, cannot be null</param>
@@ -39,7 +39,7 @@ namespace ZentaTo.Media
 
 		///----------------------
 		/// <summary>
-		/// Create a NESMeidaPlayer from uri which used for playback the media, and a uri for extra subtitle and some options.
+		/// Create a NESMediaPlayer from uri which used for playback the media, and a uri for extra subtitle and some options.
 		/// </summary>
 		/// <returns>A new NESMediaPlayer object</returns>
 		/// <param name="uri">Uri from which to play the media, cannot be null</param>
