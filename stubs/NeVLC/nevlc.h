@@ -34,6 +34,9 @@ inline std::string str(const char* s) { return s ? std::string(s) : std::string(
 std::string percentDecode(const std::string& s);
 bool fileUrlToPath(const std::string& url, std::string& path);
 std::string pathToFileUrl(const std::string& path);
+// A data source set from a path, as the player and the retriever keep it: its file URL, or empty
+// for a null or empty path.
+inline std::string pathSource(const char* path) { return path && *path ? pathToFileUrl(path) : std::string(); }
 
 struct MediaMetaData {
   int64_t durationMilliSeconds = 0;

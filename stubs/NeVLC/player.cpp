@@ -356,7 +356,7 @@ NEVLC_EXPORT void MediaPlayer_setDataSourceFormUrl(Player* p, const char* url) {
 NEVLC_EXPORT void MediaPlayer_setDataSourceFormPath(Player* p, const char* path) {
   locked<void>(p, [&](Shared& s) {
     clearMedia(s);
-    s.url = path && *path ? pathToFileUrl(path) : std::string();
+    s.url = pathSource(path);
     s.state = Initialized;
   });
 }

@@ -87,7 +87,7 @@ NEVLC_EXPORT void MediaRetriever_setDataSourceFormUrl(Retriever* r, const char* 
 
 NEVLC_EXPORT void MediaRetriever_setDataSourceFormPath(Retriever* r, const char* path) {
   locked<void>(r, [&](Retriever& r) {
-    r.source = path && *path ? pathToFileUrl(path) : std::string();
+    r.source = pathSource(path);
     r.media = Media();
   });
 }
